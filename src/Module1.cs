@@ -42,9 +42,9 @@ using f;
         /// DecodePointer before use.
         /// </summary>
         [FixedAddressValueType]
-        internal   static delegate*<void>* __onexitbegin_app_domain;
+        internal   static void** __onexitbegin_app_domain;
         [FixedAddressValueType]
-        internal   static delegate*<void>* __onexitend_app_domain;
+        internal   static void** __onexitend_app_domain;
         /// <summary>
         /// GetLockObject treats a null lockHandle as no lock object at all.
         /// </summary>
@@ -73,306 +73,306 @@ using f;
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity]
         internal   static extern int cvRound(double p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bab(std._Container_base0* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern std._Container_base12* bac(std._Container_base12* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bad(std._Container_base12* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bae(std._Container_base12* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern std.locale.id* baf(std.locale.id* p0, uint p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bag(cv.ll* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern void bah();
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bai(sbyte* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.cz* baj(cv.cz* p0, cv._InputArray* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bak(cv._InputArray* p0, cv._OutputArray* p1, int p2, cv._InputArray* p3, cv.dc* p4, double p5, int p6);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.Mat* aez(cv.Mat* p0, CvMat* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void cvSet2D(void* p0, int p1, int p2, CvScalar p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void cvSet(void* p0, CvScalar p1, void* p2);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern CvMat* cvCreateMat(int p0, int p1, int p2);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bal(cv._InputArray* p0, cv._OutputArray* p1, int p2, cv._InputArray* p3, cv.dc* p4, int p5, int p6, cv.cz* p7);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.MatExpr* bam(cv.MatExpr* p0, int p1, int p2, int p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         internal  static  unsafe extern bool ban(std.cj* p0, cv._InputArray* p1, std.el* p2);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bao(cv._InputArray* p0, double* p1, double* p2, cv.dc* p3, cv.dc* p4, cv._InputArray* p5);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern double bap(cv._InputArray* p0, cv._OutputArray* p1, double p2, double p3, int p4);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.Mat* baq(cv.Mat* p0, cv.db* p1, double p2, double p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bar(cv._InputArray* p0, cv._OutputArray* p1, cv._InputArray* p2, cv.da* p3, int p4, int p5, cv.cz* p6);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.MatExpr* bas(cv.MatExpr* p0, cv.Mat* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv._InputArray* bat(cv._InputArray* p0, cv.MatExpr* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bau(cv._InputArray* p0, cv._OutputArray* p1, cv.da* p2, double p3, double p4, int p5);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern int bav(int p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void baw(cv._InputArray* p0, cv._OutputArray* p1, int p2, int p3, double p4, double p5, int p6);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bax(cv._InputArray* p0, cv._OutputArray* p1, double p2, double p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.MatExpr* bay(cv.MatExpr* p0, cv.Mat* p1, cv.Mat* p2);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void baz(cv._InputArray* p0, cv._OutputArray* p1, cv.da* p2, double p3, double p4, int p5);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.MatExpr* bam(cv.MatExpr* p0, cv.da* p1, int p2);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bba(std.cj* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbb(std.cj* p0, cv._InputArray* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbc(cv._InputArray* p0, cv._OutputArray* p1, int p2, int p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void _splitpath(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, sbyte* p4);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.VideoCapture* bbd(cv.VideoCapture* p0, std.cj* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern void bbe();
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbf(cv.VideoCapture* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.VideoCapture* bbd(cv.VideoCapture* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbg(cv._InputArray* p0, cv._InputArray* p1, cv._OutputArray* p2, cv._InputArray* p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbh(cv._InputArray* p0, cv._InputArray* p1, cv._OutputArray* p2, cv._InputArray* p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv._OutputArray* bbi();
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv.Mat* aez(cv.Mat* p0, cv.Mat* p1, cv.li* p2);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbj(cv.Mat* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv._InputArray* bat(cv._InputArray* p0, cv.Mat* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern cv._OutputArray* bbk(cv._OutputArray* p0, cv.Mat* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbl(cv.Mat* p0, cv._OutputArray* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbm(void* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbn(cv.Mat* p0, cv.Mat* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern int bbo(int* p0, int p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void afd(cv.Mat* p0, int p1, int* p2, int p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbp(sbyte* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern sbyte* bbq(int p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern sbyte* bbr(int p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void* @new(uint p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void* bbs(uint p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void __CxxUnregisterExceptionObject(void* p0, int p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern int __CxxQueryExceptionSize();
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern int __CxxDetectRethrow(void* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern int __CxxRegisterExceptionObject(void* p0, void* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern std.exception* bbt(std.exception* p0, std.exception* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbu(void* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbv(std._Lockit* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern std._Lockit* bbw(std._Lockit* p0, int p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void __ExceptionPtrCopy(void* p0, void* p1);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void delete(void* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void bbx(std.exception* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern void* memmove(void* p0, void* p1, uint p2);
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity]
         internal   static  unsafe extern void* _getFiberPtrId();
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern void _amsg_exit(int p0);
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity]
         internal   static extern void __security_init_cookie();
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern void Sleep(uint p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern void _cexit();
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static  unsafe extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-        [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         internal  static extern void terminate();
@@ -856,9 +856,10 @@ using f;
             while (column <= maxX);
           }
           // Each difference is the earlier top minus the next one. Example: tops 8, 5 and 7 give
-          // differences 3 and -2.
+          // differences 3 and -2. There are intervals differences, one per pair of neighbouring
+          // samples, and one pair of differences fewer.
           int offset = 0;
-          if (0 < span) {
+          if (step <= span) {
             int* current = tops;
             int* diff = diffs;
             do {
@@ -867,10 +868,10 @@ using f;
               ++current;
               ++diff;
             }
-            while (offset < span);
+            while (offset + step <= span);
           }
           int position = 0;
-          if (0 < span) {
+          if (step * 2 <= span) {
             int* diff = diffs;
             do {
               // Opposite signs multiply to a negative number, so 3 * -2 = -6 counts one crossing.
@@ -882,7 +883,7 @@ using f;
               position = step + position;
               ++diff;
             }
-            while (position < span);
+            while (position + step * 2 <= span);
           }
           // Both buffers come from bbs and go back through bbu before the method returns. Nothing
           // keeps a pointer to them.
@@ -3333,7 +3334,7 @@ using f;
         /// when func is null, when no lock object exists, or when the list could not be grown.
         /// </summary>
         [SecurityCritical]
-        internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate *<void>** __ponexitend_e, delegate *<void>** __ponexitbegin_e)
+        internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e, void*** __ponexitbegin_e)
         {
           bool flag = true;
           delegate*<void> registered = null;
@@ -3347,8 +3348,8 @@ using f;
               {
                 // The stored pointers are encoded with EncodePointer. They must be decoded before
                 // any arithmetic and encoded again before being written back.
-                delegate*<void>* begin = (delegate*<void>*) DecodePointer(*__ponexitbegin_e);
-                delegate*<void>* end = (delegate*<void>*) DecodePointer(*__ponexitend_e);
+                void** begin = (void**) DecodePointer(*__ponexitbegin_e);
+                void** end = (void**) DecodePointer(*__ponexitend_e);
                 int usedBytes = (int) ((byte*) end - (byte*) begin);
                 // usedBytes >> 2 is the number of entries in use. The list grows only when that
                 // number reaches the capacity, so a free slot always exists for the write below.
@@ -3365,8 +3366,8 @@ using f;
                     IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) (currentBytes + extraBytes)));
                     // end is rebuilt from usedBytes because ReAllocHGlobal may move the block.
                     // After a move, the old begin and end point into freed memory.
-                    end = (delegate*<void>*) ((byte*) grown.ToPointer() + usedBytes);
-                    begin = (delegate*<void>*) grown.ToPointer();
+                    end = (void**) ((byte*) grown.ToPointer() + usedBytes);
+                    begin = (void**) grown.ToPointer();
                     uint size = *__pexit_list_size;
                     uint extraEntries = size > 512U ? 512U : size;
                     *__pexit_list_size = size + extraEntries;
@@ -3375,20 +3376,20 @@ using f;
                   {
                     // If the large request fails, a much smaller one is tried before giving up.
                     IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) (*__pexit_list_size * 4U + 8U)));
-                    end = (delegate*<void>*) ((byte*) grown.ToPointer() + ((byte*) end - (byte*) begin));
-                    begin = (delegate*<void>*) grown.ToPointer();
+                    end = (void**) ((byte*) grown.ToPointer() + ((byte*) end - (byte*) begin));
+                    begin = (void**) grown.ToPointer();
                     *__pexit_list_size = *__pexit_list_size + 4U;
                   }
                 }
-                *end = func;
+                *end = (void*) func;
                 end = end + 1;
                 // registered is set only after the entry is written, so the code after the finally
                 // block uses it to tell whether the append went through. An OutOfMemoryException
                 // from the second attempt is swallowed below, leaves registered null, and yields
                 // -1.
                 registered = func;
-                *__ponexitbegin_e = (delegate*<void>*) EncodePointer((void*) begin);
-                *__ponexitend_e = (delegate*<void>*) EncodePointer((void*) end);
+                *__ponexitbegin_e = (void**) EncodePointer((void*) begin);
+                *__ponexitend_e = (void**) EncodePointer((void*) end);
               }
               catch (OutOfMemoryException)
               {
@@ -3418,7 +3419,7 @@ using f;
           int num = 0;
           if (InitializeLockAndCheck() == flag) {
             IntPtr local = Marshal.AllocHGlobal(128);
-            acn = (delegate*<void>*) EncodePointer(local.ToPointer());
+            acn = (void**) EncodePointer(local.ToPointer());
             aco = acn;
             acm = 32U;
             num = 1;
@@ -3436,7 +3437,7 @@ using f;
           bool flag = true;
           if (InitializeLockAndCheck() == flag) {
             IntPtr local = Marshal.AllocHGlobal(128);
-            __onexitbegin_app_domain = (delegate*<void>*) EncodePointer(local.ToPointer());
+            __onexitbegin_app_domain = (void**) EncodePointer(local.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32U;
           }

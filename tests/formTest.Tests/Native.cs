@@ -12,5 +12,8 @@ namespace formTest.Tests
         }
 
         internal static int Address(void* pointer) => checked((int) (long) pointer);
+
+        /// <summary>True when the next block of this size is the given one, as after its free.</summary>
+        internal static bool IsFreed(void* block, uint size) => Module1.@new(size) == block;
     }
 }

@@ -66,11 +66,9 @@ using System;
         /// Owns a copy of _Count bytes from _Source: buffer at +0, size at +4.
         /// </summary>
         internal static void aih(std.et* self, uint _Count, int _Source, uint __unnamed003) {
-          if (_Count != 0U) {
-            var buffer = @new(_Count);
-            memmove(buffer, (void*) _Source, _Count);
-            *(int*) self = (int) buffer;
-          }
+          var buffer = AllocateChars(_Count, null);
+          CharTraitsMove(buffer, (sbyte*) _Source, _Count);
+          *(int*) self = (int) buffer;
           *(int*) ((IntPtr) self + 4) = (int) _Count;
         }
 

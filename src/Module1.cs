@@ -856,8 +856,8 @@ using f;
             while (column <= maxX);
           }
           // Each difference is the earlier top minus the next one. Example: tops 8, 5 and 7 give
-          // differences 3 and -2. There are intervals differences, one per pair of neighbouring
-          // samples, and one pair of differences fewer.
+          // differences 3 and -2. There is one difference per interval between neighbouring
+          // samples, and one sign test per pair of neighbouring differences.
           int offset = 0;
           if (step <= span) {
             int* current = tops;

@@ -1,4 +1,4 @@
-// Test helper: zeroed memory from the native library's new, below 4 GiB as the 32-bit slots need.
+// Test helper: zeroed memory from the native library's new, below 2 GiB as the 32-bit slots need.
 namespace formTest.Tests
 {
     internal static unsafe class Native

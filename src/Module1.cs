@@ -777,7 +777,8 @@ using f;
         /// Measures how often the top outline of region ri changes direction, sampling every step
         /// columns. For each sampled column it finds the first row, scanning down from minY, that
         /// holds the region's label. It then differences neighbouring samples and counts each place
-        /// where two adjacent differences have opposite signs. The count is divided by span / step.
+        /// where two adjacent differences have opposite signs. The count is divided by span / step,
+        /// and a region narrower than step gives 0.
         /// step must be positive. res must be a row-major short label image whose rows are width
         /// elements apart.
         /// </summary>
@@ -889,8 +890,9 @@ using f;
           // keeps a pointer to them.
           bbu(tops);
           bbu(diffs);
-          // Example: one crossing over span 9 at step 3 gives 1 / 3, about 0.333.
-          return (float) crossings / (float) intervals;
+          // Example: one crossing over span 9 at step 3 gives 1 / 3, about 0.333. A region
+          // narrower than step has no interval and no crossing, and gives 0.
+          return intervals > 0 ? (float) crossings / (float) intervals : 0f;
         }
 
         /// <summary>
@@ -3375,7 +3377,7 @@ using f;
                   catch (OutOfMemoryException)
                   {
                     // If the large request fails, a much smaller one is tried before giving up.
-                    IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) (*__pexit_list_size * 4U + 8U)));
+                    IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) (*__pexit_list_size * 4U + 16U)));
                     end = (void**) ((byte*) grown.ToPointer() + ((byte*) end - (byte*) begin));
                     begin = (void**) grown.ToPointer();
                     *__pexit_list_size = *__pexit_list_size + 4U;

@@ -18,13 +18,15 @@ namespace formTest.Tests
         /// <summary>
         /// Columns 10, 13, 16 and 19 have their first label pixel on rows 8, 5, 7 and 9: the
         /// differences 3, -2 and -2 change sign once over 3 intervals. With maxX 20 the span is
-        /// no multiple of the step and the samples stay the same. Freed buffers left full of
-        /// other values must not reach the result.
+        /// no multiple of the step and the samples stay the same. With maxX 11 the region is
+        /// narrower than the step: one sample, no interval, no crossing. Freed buffers left full
+        /// of other values must not reach the result.
         /// </summary>
         [Theory]
-        [InlineData(19)]
-        [InlineData(20)]
-        public void ComputeCrossingRatioCountsSignChangesOfTheTopOutline(int maxX)
+        [InlineData(19, 1f / 3f)]
+        [InlineData(20, 1f / 3f)]
+        [InlineData(11, 0f)]
+        public void ComputeCrossingRatioCountsSignChangesOfTheTopOutline(int maxX, float expected)
         {
             const int width = 24, height = 12;
             var image = new short[width * height];
@@ -43,7 +45,7 @@ namespace formTest.Tests
                 Module1.bbu(buffer);
             }
             fixed (short* pixels = image)
-                Assert.Equal(1f / 3f, Module1.ComputeCrossingRatio(region, pixels, 3, width, 0f), 5);
+                Assert.Equal(expected, Module1.ComputeCrossingRatio(region, pixels, 3, width, 0f), 5);
         }
 
         [Fact]

@@ -13,32 +13,28 @@ using System.Runtime.InteropServices;
         internal   static uint __native_dllmain_reason = uint.MaxValue;
         [FixedAddressValueType]
         internal   static __enative_startup_state __native_startup_state;
+        [FixedAddressValueType]
+        internal   static int domainCount;
+        [FixedAddressValueType]
+        internal   static bool perProcessInitialized;
+        [FixedAddressValueType]
+        internal   static bool nativeInitialized;
         /// <summary>
-        /// Counts the domains that started the module.
+        /// This module started native start-up, so tear-down runs _cexit.
         /// </summary>
         [FixedAddressValueType]
-        internal   static int aca;
-        /// <summary>
-        /// abx: per-process start-up done. abz: native start-up done. aci: this module started
-        /// native start-up, so tear-down runs _cexit. aby: start-up was entered.
-        /// </summary>
+        internal   static bool nativeInitializedHere;
         [FixedAddressValueType]
-        internal   static bool abx;
-        [FixedAddressValueType]
-        internal   static bool abz;
-        [FixedAddressValueType]
-        internal   static bool aci;
-        [FixedAddressValueType]
-        internal   static bool aby;
+        internal   static bool entered;
         /// <summary>
         /// The process exit list: encoded begin and end, and its capacity in 4-byte entries.
         /// </summary>
         [FixedAddressValueType]
-        internal   static void** acn;
+        internal   static void** __onexitbegin_m;
         [FixedAddressValueType]
-        internal   static void** aco;
+        internal   static void** __onexitend_m;
         [FixedAddressValueType]
-        internal   static uint acm;
+        internal   static uint __exit_list_size;
 
         /// <summary>
         /// A mixed module runs its start-up before anything else, then the program proper.
@@ -60,8 +56,8 @@ using System.Runtime.InteropServices;
         /// The start-up stages in order: the default domain's, the per-domain exit list with the
         /// four static destructors, then registration for the unload events.
         /// </summary>
-        internal static void ayx(LanguageSupport* self) {
-          isDefaultDomain = ayf();
+        internal static void InitializeStages(LanguageSupport* self) {
+          isDefaultDomain = IsDefaultDomain();
           if (NeedsInitialization()) {
             InitializeDefaultAppDomain(self);
           }
@@ -80,19 +76,19 @@ using System.Runtime.InteropServices;
         /// The default domain's stage: the process exit list, then native start-up. Undone by
         /// UninitializeDefaultDomainCallback.
         /// </summary>
-        internal static void ayj() {
-          aby = true;
-          if (!abx) {
+        internal static void InitializePerProcessAndNative() {
+          entered = true;
+          if (!perProcessInitialized) {
             initializedPerProcess = Progress.State.Started;
             _initatexit_m();
-            abx = true;
+            perProcessInitialized = true;
             initializedPerProcess = Progress.State.Completed;
           }
           if (__native_startup_state == __enative_startup_state.__uninitialized) {
             initializedNative = Progress.State.Started;
             __native_startup_state = __enative_startup_state.__initialized;
-            abz = true;
-            aci = true;
+            nativeInitialized = true;
+            nativeInitializedHere = true;
             initializedNative = Progress.State.Completed;
           }
         }
@@ -100,14 +96,14 @@ using System.Runtime.InteropServices;
         /// <summary>
         /// Per-process start-up belongs to the default domain.
         /// </summary>
-        internal static bool ayf() => AppDomain.CurrentDomain.IsDefaultAppDomain();
+        internal static bool IsDefaultDomain() => AppDomain.CurrentDomain.IsDefaultAppDomain();
 
         /// <summary>
         /// Native start-up may run only outside the loader lock.
         /// </summary>
-        internal static bool ayg() => IsOutsideLoaderLock();
+        internal static bool CanInitializeNative() => IsOutsideLoaderLock();
 
-        internal static void aza() => UninitializeDefaultDomainCallback(null);
+        internal static void UninitializeDefaultDomain() => UninitializeDefaultDomainCallback(null);
 
         internal static int _atexit_m(delegate*<void> func) {
           fixed (uint* size = &__exit_list_size_app_domain)
@@ -124,9 +120,9 @@ using System.Runtime.InteropServices;
         }
 
         internal static void _exit_callback() {
-          fixed (uint* size = &acm)
-          fixed (void*** end = &aco)
-          fixed (void*** begin = &acn)
+          fixed (uint* size = &__exit_list_size)
+          fixed (void*** end = &__onexitend_m)
+          fixed (void*** begin = &__onexitbegin_m)
             RunExitList(size, end, begin);
         }
 
@@ -156,27 +152,27 @@ using System.Runtime.InteropServices;
         /// Destructors of four module statics that the rest of the native half holds, not this
         /// source; here they have nothing to release.
         /// </summary>
-        internal static void agg() {
+        internal static void DestroyStatic1() {
         }
-        internal static void agf() {
+        internal static void DestroyStatic2() {
         }
-        internal static void age() {
+        internal static void DestroyStatic3() {
         }
-        internal static void agi() {
+        internal static void DestroyStatic4() {
         }
 
-        internal static void azn(object value) {
+        internal static void AllocLockHandle(object value) {
           lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
         }
 
-        internal static object azo() {
+        internal static object LockTarget() {
           if (lockHandle == null) {
             return null;
           }
           return GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
         }
 
-        internal static void azp() {
+        internal static void FreeLockHandle() {
           GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
           lockHandle = null;
         }

@@ -716,10 +716,10 @@ using f;
           }
         }
 
-        internal static unsafe void RegisterAtExit1() => _atexit_m(&agg);
-        internal static unsafe void RegisterAtExit2() => _atexit_m(&agf);
-        internal static unsafe void RegisterAtExit3() => _atexit_m(&age);
-        internal static unsafe void RegisterAtExit4() => _atexit_m(&agi);
+        internal static unsafe void RegisterAtExit1() => _atexit_m(&DestroyStatic1);
+        internal static unsafe void RegisterAtExit2() => _atexit_m(&DestroyStatic2);
+        internal static unsafe void RegisterAtExit3() => _atexit_m(&DestroyStatic3);
+        internal static unsafe void RegisterAtExit4() => _atexit_m(&DestroyStatic4);
         /// <summary>
         /// Same ordering rule as PtrAssign. It applies to the pointer pair that starts 4 bytes into
         /// the VideoCapture: object pointer at +4, counter pointer at +8.
@@ -2980,14 +2980,15 @@ using f;
         }
 
         /// <summary>
-        /// True when ayf() holds and abx is false. Also true when ayg() holds, abz is false and
-        /// native start-up is still __uninitialized.
+        /// True when IsDefaultDomain() holds and perProcessInitialized is false. Also true when
+        /// CanInitializeNative() holds, nativeInitialized is false and native start-up is still
+        /// __uninitialized.
         /// </summary>
         [SecuritySafeCritical]
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool NeedsInitialization() {
           int needed;
-          if ((ayf() && !abx) || (ayg() && !abz && __native_startup_state == __enative_startup_state.__uninitialized)) {
+          if ((IsDefaultDomain() && !perProcessInitialized) || (CanInitializeNative() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized)) {
             needed = 1;
           } else {
             needed = 0;
@@ -2997,7 +2998,7 @@ using f;
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool IsEntered() {
-          return (byte) (aby ? 1 : 0) != 0;
+          return (byte) (entered ? 1 : 0) != 0;
         }
 
         internal static void ResetInitialized() {
@@ -3023,12 +3024,13 @@ using f;
         }
 
         /// <summary>
-        /// The message is set before ayj runs, so a failure inside it is reported with this text.
+        /// The message is set before InitializePerProcessAndNative runs, so a failure inside it is
+        /// reported with this text.
         /// </summary>
         [SecurityCritical]
         internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* self) {
           GcRootSet((qc*) self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-          ayj();
+          InitializePerProcessAndNative();
         }
 
         /// <summary>
@@ -3048,20 +3050,21 @@ using f;
         }
 
         /// <summary>
-        /// Order matters here. Exit callbacks run first. _cexit runs only when aci is set, and the
-        /// start-up state goes back to __uninitialized. Clearing abx and abz lets
-        /// NeedsInitialization report true again later. Always returns 0.
+        /// Order matters here. Exit callbacks run first. _cexit runs only when
+        /// nativeInitializedHere is set, and the start-up state goes back to __uninitialized.
+        /// Clearing perProcessInitialized and nativeInitialized lets NeedsInitialization report
+        /// true again later. Always returns 0.
         /// </summary>
         [SecurityCritical]
         internal static unsafe int UninitializeDefaultDomainCallback(void* cookie) {
           _exit_callback();
-          abx = false;
-          if (aci) {
+          perProcessInitialized = false;
+          if (nativeInitializedHere) {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            aci = false;
+            nativeInitializedHere = false;
           }
-          abz = false;
+          nativeInitialized = false;
           return 0;
         }
 
@@ -3079,16 +3082,17 @@ using f;
           if (initialized == 0 || Interlocked.Exchange(ref uninitialized, 1) != 0) {
             return;
           }
-          // aca counts the domains that started the module. The domain that brings it to 0 is the
-          // last one, and only that domain runs aza, after its own exit callbacks.
-          if (Interlocked.Decrement(ref aca) != 0) {
+          // domainCount counts the domains that started the module. The domain that brings it to 0
+          // is the last one, and only that domain runs UninitializeDefaultDomain, after its own
+          // exit callbacks.
+          if (Interlocked.Decrement(ref domainCount) != 0) {
             lastDomain = false;
           } else {
             lastDomain = true;
           }
           RunAppDomainExitCallbacks();
           if (lastDomain) {
-            aza();
+            UninitializeDefaultDomain();
           }
         }
 
@@ -3103,14 +3107,14 @@ using f;
         internal static unsafe void Cleanup(LanguageSupport* self, Exception innerException) {
           try {
             bool lastDomain;
-            if (Interlocked.Decrement(ref aca) == 0) {
+            if (Interlocked.Decrement(ref domainCount) == 0) {
               lastDomain = true;
             } else {
               lastDomain = false;
             }
             RunAppDomainExitCallbacks();
             if (lastDomain) {
-              aza();
+              UninitializeDefaultDomain();
             }
           } catch (Exception nestedException) {
             ThrowNestedModuleLoadException(innerException, nestedException);
@@ -3147,15 +3151,15 @@ using f;
             RuntimeHelpers.PrepareConstrainedRegions();
             // The increment sits in the finally of an empty try inside a constrained region. A
             // thread abort therefore cannot land between the increment and setting flag. Cleanup
-            // decrements aca, so it must run only when this increment happened, or the count goes
-            // out of balance.
+            // decrements domainCount, so it must run only when this increment happened, or the
+            // count goes out of balance.
             try {
             }
             finally {
-              Interlocked.Increment(ref aca);
+              Interlocked.Increment(ref domainCount);
               flag = true;
             }
-            ayx(self);
+            InitializeStages(self);
           }
           catch (Exception ex) {
             if (flag) {
@@ -3224,13 +3228,13 @@ using f;
         }
 
         /// <summary>
-        /// lockHandle is cleared before azn stores the new object.
+        /// lockHandle is cleared before AllocLockHandle stores the new object.
         /// </summary>
         [DebuggerStepThrough]
         [SecurityCritical]
         internal static unsafe void SetLockObject(object value) {
           lockHandle = null;
-          azn(value);
+          AllocLockHandle(value);
         }
 
         [DebuggerStepThrough]
@@ -3238,7 +3242,7 @@ using f;
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool IsLockInitialized() {
           int num;
-          if (azo() == null) {
+          if (LockTarget() == null) {
             num = 0;
           } else {
             num = 1;
@@ -3261,27 +3265,27 @@ using f;
         }
 
         /// <summary>
-        /// azp runs when the count returns to 0. Calls must pair with AddLockReference, or the
-        /// count reaches 0 early or never.
+        /// FreeLockHandle runs when the count returns to 0. Calls must pair with AddLockReference,
+        /// or the count reaches 0 early or never.
         /// </summary>
         [DebuggerStepThrough]
         [SecurityCritical]
         internal static void RemoveLockReference() {
           lockCount = lockCount - 1;
           if (lockCount == 0)
-            azp();
+            FreeLockHandle();
         }
 
         [DebuggerStepThrough]
         [SecurityCritical]
         internal static void EnterLock() {
-          Monitor.Enter(azo());
+          Monitor.Enter(LockTarget());
         }
 
         [SecurityCritical]
         [DebuggerStepThrough]
         internal static void ExitLock() {
-          Monitor.Exit(azo());
+          Monitor.Exit(LockTarget());
         }
 
         /// <summary>
@@ -3421,9 +3425,9 @@ using f;
           int num = 0;
           if (InitializeLockAndCheck() == flag) {
             IntPtr local = Marshal.AllocHGlobal(128);
-            acn = (void**) EncodePointer(local.ToPointer());
-            aco = acn;
-            acm = 32U;
+            __onexitbegin_m = (void**) EncodePointer(local.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32U;
             num = 1;
           }
           return num;

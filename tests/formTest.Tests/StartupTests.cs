@@ -25,11 +25,11 @@ namespace formTest.Tests
             Module1.ResetInitializedPerProcess();
             Module1.ResetInitializedNative();
             Module1.ResetInitializedPerAppDomain();
-            Module1.aca = 0;
-            Module1.abx = Module1.abz = Module1.aci = Module1.aby = false;
+            Module1.domainCount = 0;
+            Module1.perProcessInitialized = Module1.nativeInitialized = Module1.nativeInitializedHere = Module1.entered = false;
             Module1.__native_startup_state = __enative_startup_state.__uninitialized;
-            Module1.__exit_list_size_app_domain = Module1.acm = 0U;
-            Module1.__onexitbegin_app_domain = Module1.__onexitend_app_domain = Module1.acn = Module1.aco = null;
+            Module1.__exit_list_size_app_domain = Module1.__exit_list_size = 0U;
+            Module1.__onexitbegin_app_domain = Module1.__onexitend_app_domain = Module1.__onexitbegin_m = Module1.__onexitend_m = null;
             Module1.lockHandle = null;
             Module1.lockCount = 0;
         }
@@ -114,7 +114,7 @@ namespace formTest.Tests
             {
                 uninitializer.SetValue(null, kept);
             }
-            Assert.Equal(0, Module1.aca);
+            Assert.Equal(0, Module1.domainCount);
             Assert.False(Module1.IsLockInitialized());
             Assert.Equal(__enative_startup_state.__uninitialized, Module1.__native_startup_state);
         }
@@ -123,7 +123,7 @@ namespace formTest.Tests
         public void CleanupKeepsAFailureOfItsOwnBesideTheStartUpFailure()
         {
             var support = NewLanguageSupport();
-            Module1.aca = 1;
+            Module1.domainCount = 1;
             Module1._initatexit_app_domain();
             Module1._atexit_m(&Fail);
             var startUp = new InvalidOperationException("start-up");

@@ -19,7 +19,7 @@ using System;
         /// inline and the buffer is freed. Either way the string ends with capacity 15, size
         /// newsize and a terminator.
         /// </summary>
-        internal static void ahv(std.cj* self, bool built, uint newsize) {
+        internal static void StringTidy(std.cj* self, bool built, uint newsize) {
           if (built && 16U <= (uint) *(int*) ((IntPtr) self + 20)) {
             var buffer = (sbyte*) *(int*) self;
             CharTraitsMove((sbyte*) self, buffer, newsize);
@@ -34,11 +34,11 @@ using System;
         /// Assigns _Count characters from _Ptr. Characters inside this string itself move down in
         /// place; others go into a buffer from StringAllocatorAllocate when 16 or more are needed.
         /// </summary>
-        internal static std.cj* aht(std.cj* self, sbyte* _Ptr, uint _Count) {
+        internal static std.cj* StringAssign(std.cj* self, sbyte* _Ptr, uint _Count) {
           if (!StringInside(self, _Ptr) && (uint) *(int*) ((IntPtr) self + 20) < _Count) {
             var capacity = _Count | 15U;
             var buffer = StringAllocatorAllocate((std.ey*) self, capacity + 1U);
-            ahv(self, true, 0U);
+            StringTidy(self, true, 0U);
             *(int*) self = (int) buffer;
             *(int*) ((IntPtr) self + 20) = (int) capacity;
           }
@@ -52,20 +52,20 @@ using System;
         /// <summary>
         /// Assigns at most _Count characters of _Right from _Roff on.
         /// </summary>
-        internal static std.cj* aht(std.cj* self, std.cj* _Right, uint _Roff, uint _Count) {
+        internal static std.cj* StringAssign(std.cj* self, std.cj* _Right, uint _Roff, uint _Count) {
           var rest = (uint) *(int*) ((IntPtr) _Right + 16) - _Roff;
-          return aht(self, StringData(_Right) + _Roff, rest < _Count ? rest : _Count);
+          return StringAssign(self, StringData(_Right) + _Roff, rest < _Count ? rest : _Count);
         }
 
         /// <summary>
         /// Adopts _Right's container link.
         /// </summary>
-        internal static void adb(std._Iterator_base12* self, std._Iterator_base12* _Right) => *(int*) self = *(int*) _Right;
+        internal static void IteratorBase12Adopt(std._Iterator_base12* self, std._Iterator_base12* _Right) => *(int*) self = *(int*) _Right;
 
         /// <summary>
         /// Owns a copy of _Count bytes from _Source: buffer at +0, size at +4.
         /// </summary>
-        internal static void aih(std.et* self, uint _Count, int _Source, uint __unnamed003) {
+        internal static void BufferAssign(std.et* self, uint _Count, int _Source, uint __unnamed003) {
           var buffer = AllocateChars(_Count, null);
           CharTraitsMove(buffer, (sbyte*) _Source, _Count);
           *(int*) self = (int) buffer;
@@ -75,19 +75,19 @@ using System;
         /// <summary>
         /// Buys a 12-byte node; a null link points at the node itself, as in a list's head node.
         /// </summary>
-        internal static std.hp* aqj(std.hq* self, uint _Next, std.hp* _Prev) {
+        internal static std.hp* SegmentListValBuyNode(std.hq* self, uint _Next, std.hp* _Prev) {
           var node = SegmentNodeAllocatorAllocate((std.iu*) self, 1U);
           *(int*) node = _Next != 0U ? (int) _Next : (int) node;
           *(int*) ((IntPtr) node + 4) = _Prev != null ? (int) _Prev : (int) node;
           return node;
         }
 
-        internal static std.hu* aqn(std.hv* self, uint _Next, std.hu* _Prev) => (std.hu*) aqj((std.hq*) self, _Next, (std.hp*) _Prev);
+        internal static std.hu* RegionListValBuyNode(std.hv* self, uint _Next, std.hu* _Prev) => (std.hu*) SegmentListValBuyNode((std.hq*) self, _Next, (std.hp*) _Prev);
 
         /// <summary>
         /// Frees every node and the head node, and leaves the list empty and headless.
         /// </summary>
-        internal static void anc(std.ew* self) {
+        internal static void SegmentListTidy(std.ew* self) {
           var head = (int*) *(int*) self;
           var node = (int*) *head;
           while (node != head) {
@@ -100,12 +100,12 @@ using System;
           *(int*) ((IntPtr) self + 4) = 0;
         }
 
-        internal static void aiy(std.fx* self) => anc((std.ew*) self);
+        internal static void RegionListTidy(std.fx* self) => SegmentListTidy((std.ew*) self);
 
         /// <summary>
         /// An empty deque with its container proxy, which links back to the deque.
         /// </summary>
-        internal static void alg(std.fz* self) {
+        internal static void DequeCtor(std.fz* self) {
           var proxy = ContainerProxyCtor(ProxyAllocatorAllocate((std.ke*) self, 1U));
           *(int*) proxy = (int) self;
           *(int*) self = (int) proxy;
@@ -120,7 +120,7 @@ using System;
         /// map, the map doubles (8 at first) and each block in use moves to the slot that
         /// SegmentDequeGetBlock gives for its elements under the new size; spare blocks are freed.
         /// </summary>
-        internal static void anw(std.fz* self, dd.RasterSegment** _Val) {
+        internal static void DequePushBack(std.fz* self, dd.RasterSegment** _Val) {
           var mapSize = (uint) *(int*) ((IntPtr) self + 8);
           var first = (uint) *(int*) ((IntPtr) self + 12);
           var back = first + (uint) *(int*) ((IntPtr) self + 16);
@@ -156,7 +156,7 @@ using System;
         /// The element that a deque iterator points at: its container link (+0) leads through the
         /// proxy to the deque, and its offset sits at +8.
         /// </summary>
-        internal static dd.RasterSegment** aqu(std.jt* self) {
+        internal static dd.RasterSegment** SegmentDequeConstIteratorDeref(std.jt* self) {
           var proxy = (int*) *(int*) self;
           var deque = (std.il*) *proxy;
           var offset = (uint) *(int*) ((IntPtr) self + 8);
@@ -167,13 +167,13 @@ using System;
         /// <summary>
         /// Tears the region down: its segment list at +40.
         /// </summary>
-        internal static void aji(dd.RegionInfo* self) => SegmentListDtor(RegionGetSegments(self));
+        internal static void RegionDtor(dd.RegionInfo* self) => SegmentListDtor(RegionGetSegments(self));
 
         /// <summary>
         /// Releases the matrix data: the last reference frees it from datastart. The data pointers
         /// and the reference count are cleared in every case.
         /// </summary>
-        internal static void afe(cv.Mat* self) {
+        internal static void MatRelease(cv.Mat* self) {
           var refcount = *(int*) ((IntPtr) self + 20);
           if (refcount != 0 && bbo((int*) refcount, -1) == 1) {
             bbm((void*) *(int*) ((IntPtr) self + 24));

@@ -455,13 +455,14 @@ using f;
         }
 
         /// <summary>
-        /// Both words are cleared before adb runs, so adb never sees stale data in self.
+        /// Both words are cleared before IteratorBase12Adopt runs, so it never sees stale data in
+        /// self.
         /// </summary>
         [SpecialName]
         internal static unsafe std._Iterator_base12* IteratorBase12Ctor(std._Iterator_base12* self, std._Iterator_base12* _Right) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          adb(self, _Right);
+          IteratorBase12Adopt(self, _Right);
           return self;
         }
 
@@ -575,10 +576,10 @@ using f;
 
         /// <summary>
         /// The step array pointer at +44 points to the inline buffer at +48 unless it was allocated
-        /// separately. Only a separate array is passed to bbm, and only after afe has run.
+        /// separately. Only a separate array is passed to bbm, and only after MatRelease has run.
         /// </summary>
         internal static unsafe void MatDtor(cv.Mat* self) {
-          afe(self);
+          MatRelease(self);
           uint steps = (uint) *(int*) ((IntPtr) self + 44);
           if ((int) steps != (int) ((IntPtr) self + 48)) {
             bbm((void*) steps);
@@ -913,19 +914,19 @@ using f;
         internal static unsafe std.cj* StringCtor(std.cj* self, std.cj* _Right) {
           *(int*) ((IntPtr) self + 16) = 0;
           *(int*) ((IntPtr) self + 20) = 0;
-          ahv(self, false, 0U);
-          aht(self, _Right, 0U, uint.MaxValue);
+          StringTidy(self, false, 0U);
+          StringAssign(self, _Right, 0U, uint.MaxValue);
           return self;
         }
 
         /// <summary>
         /// _Ptr must be zero-terminated. Its length is counted up to the first zero and that count
-        /// is passed to aht, so an empty string passes 0.
+        /// is passed to StringAssign, so an empty string passes 0.
         /// </summary>
         internal static unsafe std.cj* StringCtor(std.cj* self, sbyte* _Ptr) {
           *(int*) ((IntPtr) self + 16) = 0;
           *(int*) ((IntPtr) self + 20) = 0;
-          ahv(self, false, 0U);
+          StringTidy(self, false, 0U);
           sbyte* end;
           uint length;
           if ((int) *_Ptr == 0) {
@@ -938,11 +939,11 @@ using f;
             while ((int) *end != 0);
             length = (uint) (int) (end - _Ptr);
           }
-          aht(self, _Ptr, length);
+          StringAssign(self, _Ptr, length);
           return self;
         }
 
-        internal static unsafe void StringDtor(std.cj* self) => ahv(self, true, 0U);
+        internal static unsafe void StringDtor(std.cj* self) => StringTidy(self, true, 0U);
         internal static unsafe std.el* IntVectorCtor(std.el* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
@@ -960,14 +961,14 @@ using f;
 
         internal static unsafe void FloatVectorDtor(std.em* self) => FloatVectorTidy(self);
         /// <summary>
-        /// Both words are cleared before aih runs, so the copy starts from an empty buffer rather
-        /// than whatever self held.
+        /// Both words are cleared before BufferAssign runs, so the copy starts from an empty buffer
+        /// rather than whatever self held.
         /// </summary>
         [SpecialName]
         internal static unsafe std.et* BufferCopy(std.et* self, std.et* _Right) {
           *(int*) ((IntPtr) self + 4) = 0;
           *(int*) self = 0;
-          aih(self, (uint) *(int*) ((IntPtr) _Right + 4), *(int*) _Right, 1U);
+          BufferAssign(self, (uint) *(int*) ((IntPtr) _Right + 4), *(int*) _Right, 1U);
           return self;
         }
 
@@ -985,11 +986,12 @@ using f;
 
         internal static unsafe short RegionGetResult(dd.RegionInfo* self) => *(short*) ((IntPtr) self + 38);
         /// <summary>
-        /// aji always runs. Bit 0 of flags decides whether the storage is freed as well. Without
-        /// that bit the object is only torn down, and the caller keeps ownership of the memory.
+        /// RegionDtor always runs. Bit 0 of flags decides whether the storage is freed as well.
+        /// Without that bit the object is only torn down, and the caller keeps ownership of the
+        /// memory.
         /// </summary>
         internal static unsafe void* RegionDeletingDtor(dd.RegionInfo* self, uint flags) {
-          aji(self);
+          RegionDtor(self);
           if ((flags & 1U) != 0U) {
             delete(self);
           }
@@ -998,7 +1000,7 @@ using f;
 
         /// <summary>
         /// Same length rule as the constructor taking a char pointer. The return value is whatever
-        /// aht returns.
+        /// StringAssign returns.
         /// </summary>
         internal static unsafe std.cj* StringAssign(std.cj* self, sbyte* _Ptr) {
           sbyte* end;
@@ -1013,7 +1015,7 @@ using f;
             while ((int) *end != 0);
             length = (uint) (int) (end - _Ptr);
           }
-          return aht(self, _Ptr, length);
+          return StringAssign(self, _Ptr, length);
         }
 
         internal static unsafe uint StringSize(std.cj* self) => (uint) *(int*) ((IntPtr) self + 16);
@@ -1085,13 +1087,13 @@ using f;
         }
 
         /// <summary>
-        /// Both words are zeroed before aqj runs. The head node it returns is stored at +0, and the
-        /// element count lives at +4.
+        /// Both words are zeroed before SegmentListValBuyNode runs. The head node it returns is
+        /// stored at +0, and the element count lives at +4.
         /// </summary>
         internal static unsafe std.ew* SegmentListCtor(std.ew* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) aqj((std.hq*) self, 0U, (std.hp*) 0);
+          *(int*) self = (int) SegmentListValBuyNode((std.hq*) self, 0U, (std.hp*) 0);
           return self;
         }
 
@@ -1099,7 +1101,7 @@ using f;
         internal static unsafe std.fx* RegionListCtor(std.fx* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) aqn((std.hv*) self, 0U, (std.hu*) 0);
+          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, (std.hu*) 0);
           return self;
         }
 
@@ -1109,7 +1111,7 @@ using f;
         }
 
         internal static unsafe std.ev* SegmentQueueCtor(std.ev* self) {
-          alg((std.fz*) self);
+          DequeCtor((std.fz*) self);
           return self;
         }
 
@@ -1222,11 +1224,11 @@ using f;
           return result;
         }
 
-        internal static unsafe void SegmentListDtor(std.ew* self) => anc(self);
+        internal static unsafe void SegmentListDtor(std.ew* self) => SegmentListTidy(self);
         internal static unsafe std.gf* SegmentListBufferCtor(std.gf* self, std.ho* _Al) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) aqj((std.hq*) self, 0U, (std.hp*) 0);
+          *(int*) self = (int) SegmentListValBuyNode((std.hq*) self, 0U, (std.hp*) 0);
           return self;
         }
 
@@ -1240,11 +1242,11 @@ using f;
           return result;
         }
 
-        internal static unsafe void RegionListDtor(std.fx* self) => aiy(self);
+        internal static unsafe void RegionListDtor(std.fx* self) => RegionListTidy(self);
         internal static unsafe std.gg* RegionListBufferCtor(std.gg* self, std.ht* _Al) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) aqn((std.hv*) self, 0U, (std.hu*) 0);
+          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, (std.hu*) 0);
           return self;
         }
 
@@ -1254,7 +1256,7 @@ using f;
         internal static unsafe std.hu** RegionNodeNext(std.hu* _Pnode) => (std.hu**) _Pnode;
         internal static unsafe std.hu** RegionNodePrev(std.hu* _Pnode) => (std.hu**) ((IntPtr) _Pnode + 4);
         internal static unsafe uint SegmentQueueSize(std.ev* self) => (uint) *(int*) ((IntPtr) self + 16);
-        internal static unsafe void SegmentQueuePush(std.ev* self, dd.RasterSegment** _Val) => anw((std.fz*) self, _Val);
+        internal static unsafe void SegmentQueuePush(std.ev* self, dd.RasterSegment** _Val) => DequePushBack((std.fz*) self, _Val);
         internal static unsafe void SegmentQueuePop(std.ev* self) => DequePopFront((std.fz*) self);
         /// <summary>
         /// Entries are 4-byte pointers. The byte distance from begin (+0) to end (+4), shifted
@@ -1429,7 +1431,7 @@ using f;
         internal static unsafe std.hq* SegmentListValCtor(std.hq* self, std.ho* allocator) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) aqj(self, 0U, (std.hp*) 0);
+          *(int*) self = (int) SegmentListValBuyNode(self, 0U, (std.hp*) 0);
           return self;
         }
 
@@ -1442,7 +1444,7 @@ using f;
         internal static unsafe std.hv* RegionListValCtor(std.hv* self, std.ht* allocator) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) aqn((std.hv*) self, 0U, (std.hu*) 0);
+          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, (std.hu*) 0);
           return self;
         }
 
@@ -1613,7 +1615,7 @@ using f;
 
         internal static unsafe uint CharAllocatorMaxSize(std.fa* self) => uint.MaxValue;
         internal static unsafe void SegmentAllocatorDeallocate(std.ho* self, dd.RasterSegment** _Ptr, uint __unnamed001) => delete(_Ptr);
-        internal static unsafe std.hp* SegmentListValBuyHead(std.hq* self) => aqj(self, 0U, (std.hp*) 0);
+        internal static unsafe std.hp* SegmentListValBuyHead(std.hq* self) => SegmentListValBuyNode(self, 0U, (std.hp*) 0);
         internal static unsafe std.iv* SegmentPtrAllocatorCtor(std.iv* self) => self;
         /// <summary>
         /// 1073741823 is uint.MaxValue / 4, the largest count whose byte size count &lt;&lt; 2
@@ -1647,7 +1649,7 @@ using f;
         }
 
         internal static unsafe void RegionAllocatorDeallocate(std.ht* self, dd.RegionInfo** _Ptr, uint __unnamed001) => delete(_Ptr);
-        internal static unsafe std.hu* RegionListValBuyHead(std.hv* self) => aqn(self, 0U, (std.hu*) 0);
+        internal static unsafe std.hu* RegionListValBuyHead(std.hv* self) => RegionListValBuyNode(self, 0U, (std.hu*) 0);
         internal static unsafe dd.RegionInfo** RegionPtrAllocatorAllocate(
           std.hz* self,
           uint _Count)
@@ -1711,7 +1713,7 @@ using f;
           return self;
         }
 
-        internal static unsafe dd.RasterSegment** SegmentDequeIteratorDeref(std.js* self) => aqu((std.jt*) self);
+        internal static unsafe dd.RasterSegment** SegmentDequeIteratorDeref(std.js* self) => SegmentDequeConstIteratorDeref((std.jt*) self);
         internal static unsafe std.ke* ProxyAllocatorCtor(std.ke* self) => self;
         internal static unsafe void ProxyAllocatorDeallocate(
           std.ke* self,

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Reflection;
 using System.Security;
 using System.Windows.Forms;
-using f;
+using CrtImplementationDetails;
 
  internal unsafe partial class Module1
     {
@@ -2945,22 +2945,22 @@ using f;
 
         internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
         {
-          throw new f.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+          throw new ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
         }
 
         internal static void ThrowModuleLoadException(string errorMessage)
         {
-          throw new f.ModuleLoadException(errorMessage);
+          throw new ModuleLoadException(errorMessage);
         }
 
         internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
         {
-          throw new f.ModuleLoadException(errorMessage, innerException);
+          throw new ModuleLoadException(errorMessage, innerException);
         }
 
         internal static void RegisterModuleUninitializer(EventHandler handler)
         {
-          f.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+          ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
         }
 
         /// <summary>
@@ -3031,7 +3031,7 @@ using f;
         /// </summary>
         [SecurityCritical]
         internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* self) {
-          GcRootSet((qc*) self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+          GcRootSet((gcroot*) self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
           InitializePerProcessAndNative();
         }
 
@@ -3042,7 +3042,7 @@ using f;
         [SecurityCritical]
         [DebuggerStepThrough]
         internal static unsafe void InitializeUninitializer(LanguageSupport* self) {
-          GcRootSet((qc*) self, "The C++ module failed to load during registration for the unload events.\n");
+          GcRootSet((gcroot*) self, "The C++ module failed to load during registration for the unload events.\n");
           RegisterModuleUninitializer(new EventHandler(DomainUnload));
         }
 
@@ -3125,13 +3125,13 @@ using f;
 
         [SecurityCritical]
         internal static unsafe LanguageSupport* LanguageSupportCtor(LanguageSupport* self) {
-          GcRootCtor((qc*) self);
+          GcRootCtor((gcroot*) self);
           return self;
         }
 
         [SecurityCritical]
         internal static unsafe void LanguageSupportDtor(LanguageSupport* self) {
-          GcRootDtor((qc*) self);
+          GcRootDtor((gcroot*) self);
         }
 
         /// <summary>
@@ -3149,7 +3149,7 @@ using f;
             // Each later stage replaces this message before it starts (see
             // InitializeDefaultAppDomain and InitializeUninitializer). The exception thrown in the
             // catch block therefore names the last stage reached.
-            GcRootSet((qc*) self, "The C++ module failed to load.\n");
+            GcRootSet((gcroot*) self, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             // The increment sits in the finally of an empty try inside a constrained region. A
             // thread abort therefore cannot land between the increment and setting flag. Cleanup
@@ -3167,7 +3167,7 @@ using f;
             if (flag) {
               Cleanup(self, ex);
             }
-            ThrowModuleLoadException(GcRootGet((qc*) self), ex);
+            ThrowModuleLoadException(GcRootGet((gcroot*) self), ex);
           }
         }
 
@@ -3177,7 +3177,7 @@ using f;
         /// </summary>
         [SecuritySafeCritical]
         [DebuggerStepThrough]
-        internal static unsafe qc* GcRootCtor(qc* self) {
+        internal static unsafe gcroot* GcRootCtor(gcroot* self) {
           IntPtr intPtr = (IntPtr) GCHandle.Alloc(null);
           *(int*) self = (int) intPtr.ToPointer();
           return self;
@@ -3189,7 +3189,7 @@ using f;
         /// </summary>
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal static unsafe void GcRootDtor(qc* self) {
+        internal static unsafe void GcRootDtor(gcroot* self) {
           IntPtr intPtr = new IntPtr(*(int*) self);
           GCHandle gcHandle = (GCHandle) intPtr;
           gcHandle.Free();
@@ -3198,7 +3198,7 @@ using f;
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal static unsafe qc* GcRootSet(qc* self, string t) {
+        internal static unsafe gcroot* GcRootSet(gcroot* self, string t) {
           IntPtr intPtr = new IntPtr(*(int*) self);
           GCHandle gcHandle = (GCHandle) intPtr;
           gcHandle.Target = t;
@@ -3209,7 +3209,7 @@ using f;
         /// Returns null when no string has been set since GcRootCtor.
         /// </summary>
         [SecuritySafeCritical]
-        internal static unsafe string GcRootGet(qc* self) {
+        internal static unsafe string GcRootGet(gcroot* self) {
           IntPtr intPtr = new IntPtr(*(int*) self);
           GCHandle gcHandle = (GCHandle) intPtr;
           return (string) gcHandle.Target;

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 /// <summary>Holds the start-up message: one GC handle, stored as a 32-bit int.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct LanguageSupport { }
 /// <summary>A GC root: one GC handle slot, stored as a 32-bit int.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct qc { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot { }
 
 internal static class Progress
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using CrtImplementationDetails;
 using Xunit;
 
 namespace formTest.Tests
@@ -101,12 +102,12 @@ namespace formTest.Tests
         public void FailedStartUpReportsTheStageItReachedWithTheCause()
         {
             var support = NewLanguageSupport();
-            var uninitializer = typeof(f.ModuleUninitializer).GetField("_ModuleUninitializer", BindingFlags.NonPublic | BindingFlags.Static);
+            var uninitializer = typeof(ModuleUninitializer).GetField("_ModuleUninitializer", BindingFlags.NonPublic | BindingFlags.Static);
             var kept = uninitializer.GetValue(null);
             uninitializer.SetValue(null, null);
             try
             {
-                var failure = Assert.Throws<f.ModuleLoadException>(() => Module1.LanguageSupportInitialize(support));
+                var failure = Assert.Throws<ModuleLoadException>(() => Module1.LanguageSupportInitialize(support));
                 Assert.Equal("The C++ module failed to load during registration for the unload events.\n", failure.Message);
                 Assert.IsType<NullReferenceException>(failure.InnerException);
             }
@@ -127,7 +128,7 @@ namespace formTest.Tests
             Module1._initatexit_app_domain();
             Module1._atexit_m(&Fail);
             var startUp = new InvalidOperationException("start-up");
-            var failure = Assert.Throws<f.ModuleLoadExceptionHandlerException>(() => Module1.Cleanup(support, startUp));
+            var failure = Assert.Throws<ModuleLoadExceptionHandlerException>(() => Module1.Cleanup(support, startUp));
             Assert.Same(startUp, failure.InnerException);
             Assert.Equal("tear-down", failure.NestedException.Message);
         }

@@ -1,9 +1,9 @@
-// Namespace f: the exceptions that report a failed module start-up, and the uninitializer that
-// runs the module's unload handlers.
+// Namespace CrtImplementationDetails: the exceptions that report a failed module start-up, and the
+// uninitializer that runs the module's unload handlers.
 using System;
 using System.Collections.Generic;
 
-namespace f
+namespace CrtImplementationDetails
 {
     internal class ModuleLoadException : Exception
     {

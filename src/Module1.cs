@@ -108,11 +108,11 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern cv.cz* baj(cv.cz* p0, cv._InputArray* p1);
+        internal  static  unsafe extern cv.Scalar* baj(cv.Scalar* p0, cv._InputArray* p1);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void bak(cv._InputArray* p0, cv._OutputArray* p1, int p2, cv._InputArray* p3, cv.dc* p4, double p5, int p6);
+        internal  static  unsafe extern void bak(cv._InputArray* p0, cv._OutputArray* p1, int p2, cv._InputArray* p3, cv.Point* p4, double p5, int p6);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -132,7 +132,7 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void bal(cv._InputArray* p0, cv._OutputArray* p1, int p2, cv._InputArray* p3, cv.dc* p4, int p5, int p6, cv.cz* p7);
+        internal  static  unsafe extern void bal(cv._InputArray* p0, cv._OutputArray* p1, int p2, cv._InputArray* p3, cv.Point* p4, int p5, int p6, cv.Scalar* p7);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -145,7 +145,7 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void bao(cv._InputArray* p0, double* p1, double* p2, cv.dc* p3, cv.dc* p4, cv._InputArray* p5);
+        internal  static  unsafe extern void bao(cv._InputArray* p0, double* p1, double* p2, cv.Point* p3, cv.Point* p4, cv._InputArray* p5);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -153,11 +153,11 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern cv.Mat* baq(cv.Mat* p0, cv.db* p1, double p2, double p3);
+        internal  static  unsafe extern cv.Mat* baq(cv.Mat* p0, cv.Point2f* p1, double p2, double p3);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void bar(cv._InputArray* p0, cv._OutputArray* p1, cv._InputArray* p2, cv.da* p3, int p4, int p5, cv.cz* p6);
+        internal  static  unsafe extern void bar(cv._InputArray* p0, cv._OutputArray* p1, cv._InputArray* p2, cv.Size* p3, int p4, int p5, cv.Scalar* p6);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -169,7 +169,7 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void bau(cv._InputArray* p0, cv._OutputArray* p1, cv.da* p2, double p3, double p4, int p5);
+        internal  static  unsafe extern void bau(cv._InputArray* p0, cv._OutputArray* p1, cv.Size* p2, double p3, double p4, int p5);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -189,11 +189,11 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void baz(cv._InputArray* p0, cv._OutputArray* p1, cv.da* p2, double p3, double p4, int p5);
+        internal  static  unsafe extern void baz(cv._InputArray* p0, cv._OutputArray* p1, cv.Size* p2, double p3, double p4, int p5);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern cv.MatExpr* bam(cv.MatExpr* p0, cv.da* p1, int p2);
+        internal  static  unsafe extern cv.MatExpr* bam(cv.MatExpr* p0, cv.Size* p1, int p2);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -241,7 +241,7 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern cv.Mat* aez(cv.Mat* p0, cv.Mat* p1, cv.li* p2);
+        internal  static  unsafe extern cv.Mat* aez(cv.Mat* p0, cv.Mat* p1, cv.Rect* p2);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -542,7 +542,7 @@ using CrtImplementationDetails;
         internal static unsafe void SystemErrorDtor(std.system_error* self) => bbx((std.exception*) self);
         internal static unsafe void IosFailureDtor(std.ios_base.failure* self) => bbx((std.exception*) self);
         [SpecialName]
-        internal static unsafe cv.cz* ScalarCtor(cv.cz* self, cv.cz* other) {
+        internal static unsafe cv.Scalar* ScalarCtor(cv.Scalar* self, cv.Scalar* other) {
           *(double*) self = *(double*) other;
           *(double*) ((IntPtr) self + 8) = *(double*) ((IntPtr) other + 8);
           *(double*) ((IntPtr) self + 16) = *(double*) ((IntPtr) other + 16);
@@ -661,7 +661,7 @@ using CrtImplementationDetails;
         /// <summary>
         /// All four channels are set to double.MaxValue.
         /// </summary>
-        internal static unsafe cv.cz* ScalarMaxCtor(cv.cz* self) {
+        internal static unsafe cv.Scalar* ScalarMaxCtor(cv.Scalar* self) {
           ScalarAll(self, double.MaxValue);
           return self;
         }
@@ -1914,46 +1914,46 @@ using CrtImplementationDetails;
 
         internal static unsafe uint SegmentAllocatorMaxSizeConst(std.ho* self) => 1073741823U;
         [SpecialName]
-        internal static unsafe cv.db* Point2fCtor(cv.db* self, cv.db* pt) {
+        internal static unsafe cv.Point2f* Point2fCtor(cv.Point2f* self, cv.Point2f* pt) {
           *(float*) self = *(float*) pt;
           *(float*) ((IntPtr) self + 4) = *(float*) ((IntPtr) pt + 4);
           return self;
         }
 
-        internal static unsafe cv.db* Point2fCtor(cv.db* self, float _x, float _y) {
+        internal static unsafe cv.Point2f* Point2fCtor(cv.Point2f* self, float _x, float _y) {
           *(float*) self = _x;
           *(float*) ((IntPtr) self + 4) = _y;
           return self;
         }
 
         [SpecialName]
-        internal static unsafe cv.ky* Size2fCopy(cv.ky* self, cv.ky* sz) {
+        internal static unsafe cv.Size2f* Size2fCopy(cv.Size2f* self, cv.Size2f* sz) {
           *(float*) self = *(float*) sz;
           *(float*) ((IntPtr) self + 4) = *(float*) ((IntPtr) sz + 4);
           return self;
         }
 
         [SpecialName]
-        internal static unsafe cv.da* SizeCtor(cv.da* self, cv.da* sz) {
+        internal static unsafe cv.Size* SizeCtor(cv.Size* self, cv.Size* sz) {
           *(int*) self = *(int*) sz;
           *(int*) ((IntPtr) self + 4) = *(int*) ((IntPtr) sz + 4);
           return self;
         }
 
-        internal static unsafe cv.da* SizeCtor(cv.da* self, int _width, int _height) {
+        internal static unsafe cv.Size* SizeCtor(cv.Size* self, int _width, int _height) {
           *(int*) self = _width;
           *(int*) ((IntPtr) self + 4) = _height;
           return self;
         }
 
-        internal static unsafe cv.da* SizeCtor(cv.da* self) {
+        internal static unsafe cv.Size* SizeCtor(cv.Size* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
           return self;
         }
 
         [SpecialName]
-        internal static unsafe cv.kz* Vec4dCtor(cv.kz* self, cv.kz* v) {
+        internal static unsafe cv.Vec4d* Vec4dCtor(cv.Vec4d* self, cv.Vec4d* v) {
           *(double*) self = *(double*) v;
           *(double*) ((IntPtr) self + 8) = *(double*) ((IntPtr) v + 8);
           *(double*) ((IntPtr) self + 16) = *(double*) ((IntPtr) v + 16);
@@ -1961,7 +1961,7 @@ using CrtImplementationDetails;
           return self;
         }
 
-        internal static unsafe cv.cz* ScalarCtor(cv.cz* self) {
+        internal static unsafe cv.Scalar* ScalarCtor(cv.Scalar* self) {
           *(double*) ((IntPtr) self + 24) = 0.0;
           *(double*) ((IntPtr) self + 16) = 0.0;
           *(double*) ((IntPtr) self + 8) = 0.0;
@@ -1969,7 +1969,7 @@ using CrtImplementationDetails;
           return self;
         }
 
-        internal static unsafe cv.cz* ScalarAll(cv.cz* self, double v0) {
+        internal static unsafe cv.Scalar* ScalarAll(cv.Scalar* self, double v0) {
           *(double*) self = v0;
           *(double*) ((IntPtr) self + 8) = v0;
           *(double*) ((IntPtr) self + 16) = v0;
@@ -1978,31 +1978,31 @@ using CrtImplementationDetails;
         }
 
         [SpecialName]
-        internal static unsafe cv.dc* PointCtor(cv.dc* self, cv.dc* pt) {
+        internal static unsafe cv.Point* PointCtor(cv.Point* self, cv.Point* pt) {
           *(int*) self = *(int*) pt;
           *(int*) ((IntPtr) self + 4) = *(int*) ((IntPtr) pt + 4);
           return self;
         }
 
-        internal static unsafe cv.dc* PointCtor(cv.dc* self, int _x, int _y) {
+        internal static unsafe cv.Point* PointCtor(cv.Point* self, int _x, int _y) {
           *(int*) self = _x;
           *(int*) ((IntPtr) self + 4) = _y;
           return self;
         }
 
-        internal static unsafe cv.dc* PointCtor(cv.dc* self) {
+        internal static unsafe cv.Point* PointCtor(cv.Point* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
           return self;
         }
 
-        internal static unsafe cv.dc* PointAssign(cv.dc* self, cv.dc* pt) {
+        internal static unsafe cv.Point* PointAssign(cv.Point* self, cv.Point* pt) {
           *(int*) self = *(int*) pt;
           *(int*) ((IntPtr) self + 4) = *(int*) ((IntPtr) pt + 4);
           return self;
         }
 
-        internal static unsafe cv.li* RectCtor(cv.li* self, int _x, int _y, int _width, int _height) {
+        internal static unsafe cv.Rect* RectCtor(cv.Rect* self, int _x, int _y, int _width, int _height) {
           *(int*) self = _x;
           *(int*) ((IntPtr) self + 4) = _y;
           *(int*) ((IntPtr) self + 8) = _width;
@@ -2384,7 +2384,7 @@ using CrtImplementationDetails;
         /// <summary>
         /// All four entries are zeroed, as in the parameterless Scalar constructor.
         /// </summary>
-        internal static unsafe cv.kz* Vec4dCtor(cv.kz* self) {
+        internal static unsafe cv.Vec4d* Vec4dCtor(cv.Vec4d* self) {
           *(double*) self = 0.0;
           *(double*) ((IntPtr) self + 8) = 0.0;
           *(double*) ((IntPtr) self + 16) = 0.0;
@@ -2392,7 +2392,7 @@ using CrtImplementationDetails;
           return self;
         }
 
-        internal static unsafe cv.lb* MatxCtor(cv.lb* self, double* vals) {
+        internal static unsafe cv.Matx41d* MatxCtor(cv.Matx41d* self, double* vals) {
           *(double*) self = *vals;
           *(double*) ((IntPtr) self + 8) = *(double*) ((IntPtr) vals + 8);
           *(double*) ((IntPtr) self + 16) = *(double*) ((IntPtr) vals + 16);
@@ -2400,8 +2400,8 @@ using CrtImplementationDetails;
           return self;
         }
 
-        internal static unsafe cv.cz* ScalarCtor(
-          cv.cz* self,
+        internal static unsafe cv.Scalar* ScalarCtor(
+          cv.Scalar* self,
           double v0,
           double v1,
           double v2,
@@ -2622,7 +2622,7 @@ using CrtImplementationDetails;
         }
 
         internal static unsafe dd.RegionInfo** RegionPtrIteratorDeref(std.ba* self) => (dd.RegionInfo**) *(int*) self;
-        internal static unsafe cv.lb* MatxCtor(cv.lb* self) {
+        internal static unsafe cv.Matx41d* MatxCtor(cv.Matx41d* self) {
           *(double*) self = 0.0;
           *(double*) ((IntPtr) self + 8) = 0.0;
           *(double*) ((IntPtr) self + 16) = 0.0;

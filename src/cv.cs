@@ -16,21 +16,21 @@ namespace cv
     }
 
     // Scalar, Vec4d and Matx: four doubles.
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct cz { }
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct kz { }
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct lb { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct Scalar { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct Vec4d { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct Matx41d { }
 
     // Sizes, points, Ptr pairs (object, counter), file nodes and sparse matrices: two words.
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct da { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct db { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct dc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ky { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Size { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Point2f { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Point { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Size2f { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lk { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ll { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FileNode { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SparseMat { }
 
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct li { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct Rect { }
     /// <summary>A word, then a Ptr pair: object +4, counter +8.</summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct VideoCapture { }
     [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct MatConstIterator { }

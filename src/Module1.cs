@@ -478,7 +478,7 @@ using CrtImplementationDetails;
         /// equal here.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool ErrorCategoryEquals(std.error_category* self, std.error_category* _Right) => (byte) (self == _Right ? 1 : 0) != 0;
+        internal static unsafe bool ErrorCategoryEquals(std.error_category* self, std.error_category* _Right) => self == _Right;
 
         internal static unsafe int ErrorCodeValue(std.error_code* self) => *(int*) self;
         /// <summary>
@@ -502,14 +502,8 @@ using CrtImplementationDetails;
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool ErrorConditionEquals(std.error_condition* self, std.error_condition* _Right) {
-          int equal;
-          if ((byte) (*(int*) ((IntPtr) self + 4) == *(int*) ((IntPtr) _Right + 4) ? 1 : 0) != 0 &&
-                      *(int*) self == *(int*) _Right) {
-            equal = 1;
-          } else {
-            equal = 0;
-          }
-          return (byte) equal != 0;
+          return *(int*) ((IntPtr) self + 4) == *(int*) ((IntPtr) _Right + 4) &&
+                      *(int*) self == *(int*) _Right;
         }
 
         /// <summary>
@@ -530,13 +524,7 @@ using CrtImplementationDetails;
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool ErrorCategoryEquivalent(std.error_category* self, std.error_code* _Code, int _Errval) {
-          int equal;
-          if ((byte) ((int) self == *(int*) ((IntPtr) _Code + 4) ? 1 : 0) != 0 && *(int*) _Code == _Errval) {
-            equal = 1;
-          } else {
-            equal = 0;
-          }
-          return (byte) equal != 0;
+          return (int) self == *(int*) ((IntPtr) _Code + 4) && *(int*) _Code == _Errval;
         }
 
         internal static unsafe void SystemErrorDtor(std.system_error* self) => bbx((std.exception*) self);
@@ -906,7 +894,7 @@ using CrtImplementationDetails;
         internal static int main(string[] args) {
           Application.EnableVisualStyles();
           Application.SetCompatibleTextRenderingDefault(false);
-          Application.Run((Form) new formTest.Form1());
+          Application.Run(new formTest.Form1());
           return 0;
         }
 
@@ -1093,7 +1081,7 @@ using CrtImplementationDetails;
         internal static unsafe std.ew* SegmentListCtor(std.ew* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) SegmentListValBuyNode((std.hq*) self, 0U, (std.hp*) 0);
+          *(int*) self = (int) SegmentListValBuyNode((std.hq*) self, 0U, null);
           return self;
         }
 
@@ -1101,7 +1089,7 @@ using CrtImplementationDetails;
         internal static unsafe std.fx* RegionListCtor(std.fx* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, (std.hu*) 0);
+          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, null);
           return self;
         }
 
@@ -1171,7 +1159,7 @@ using CrtImplementationDetails;
         /// </summary>
         internal static unsafe dd.RegionInfo** RegionListIteratorDeref(std.fy* self) => (dd.RegionInfo**) (*(int*) self + 8);
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool RegionListConstIteratorNotEquals(std.ay* self, std.ay* _Right) => (byte) (*(int*) self == *(int*) _Right ? 1 : 0) == 0;
+        internal static unsafe bool RegionListConstIteratorNotEquals(std.ay* self, std.ay* _Right) => *(int*) self != *(int*) _Right;
         internal static unsafe dd.RasterSegment** SegmentListIteratorDeref(std.fw* self) => (dd.RasterSegment**) (*(int*) self + 8);
         internal static unsafe void SegmentListBufferDtor(std.gf* self) => delete((void*) *(int*) self);
         internal static unsafe void RegionListBufferDtor(std.gg* self) => delete((void*) *(int*) self);
@@ -1228,7 +1216,7 @@ using CrtImplementationDetails;
         internal static unsafe std.gf* SegmentListBufferCtor(std.gf* self, std.ho* _Al) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) SegmentListValBuyNode((std.hq*) self, 0U, (std.hp*) 0);
+          *(int*) self = (int) SegmentListValBuyNode((std.hq*) self, 0U, null);
           return self;
         }
 
@@ -1246,7 +1234,7 @@ using CrtImplementationDetails;
         internal static unsafe std.gg* RegionListBufferCtor(std.gg* self, std.ht* _Al) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, (std.hu*) 0);
+          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, null);
           return self;
         }
 
@@ -1329,7 +1317,7 @@ using CrtImplementationDetails;
 
         internal static unsafe dd.RegionInfo** RegionListConstIteratorDeref(std.ay* self) => (dd.RegionInfo**) (*(int*) self + 8);
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool RegionListConstIteratorEquals(std.ay* self, std.ay* _Right) => (byte) (*(int*) self == *(int*) _Right ? 1 : 0) != 0;
+        internal static unsafe bool RegionListConstIteratorEquals(std.ay* self, std.ay* _Right) => *(int*) self == *(int*) _Right;
         internal static unsafe std.fw* SegmentListIteratorCtor(std.fw* self) {
           *(int*) self = 0;
           return self;
@@ -1342,7 +1330,7 @@ using CrtImplementationDetails;
 
         internal static unsafe dd.RasterSegment** SegmentListConstIteratorDeref(std.az* self) => (dd.RasterSegment**) (*(int*) self + 8);
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool SegmentListConstIteratorNotEquals(std.az* self, std.az* _Right) => (byte) (*(int*) self == *(int*) _Right ? 1 : 0) == 0;
+        internal static unsafe bool SegmentListConstIteratorNotEquals(std.az* self, std.az* _Right) => *(int*) self != *(int*) _Right;
         internal static unsafe std.hp* SegmentListUncheckedNode(std.bf* self) => (std.hp*) *(int*) self;
         internal static unsafe std.ba* RegionPtrIteratorCtor(
           std.ba* self,
@@ -1431,7 +1419,7 @@ using CrtImplementationDetails;
         internal static unsafe std.hq* SegmentListValCtor(std.hq* self, std.ho* allocator) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) SegmentListValBuyNode(self, 0U, (std.hp*) 0);
+          *(int*) self = (int) SegmentListValBuyNode(self, 0U, null);
           return self;
         }
 
@@ -1444,7 +1432,7 @@ using CrtImplementationDetails;
         internal static unsafe std.hv* RegionListValCtor(std.hv* self, std.ht* allocator) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
-          *(int*) self = (int) RegionListValBuyNode((std.hv*) self, 0U, (std.hu*) 0);
+          *(int*) self = (int) RegionListValBuyNode(self, 0U, null);
           return self;
         }
 
@@ -1456,7 +1444,7 @@ using CrtImplementationDetails;
         internal static unsafe dd.RegionInfo** RegionNodeValue(std.hu* _Pnode) => (dd.RegionInfo**) ((IntPtr) _Pnode + 8);
         internal static unsafe uint DequeSize(std.fz* self) => (uint) *(int*) ((IntPtr) self + 16);
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool DequeEmpty(std.fz* self) => (byte) (*(int*) ((IntPtr) self + 16) == 0 ? 1 : 0) != 0;
+        internal static unsafe bool DequeEmpty(std.fz* self) => *(int*) ((IntPtr) self + 16) == 0;
         /// <summary>
         /// Size lives at +16 and the offset of the first element at +12. Popping the last element
         /// resets the offset to 0 instead of advancing it. Popping from an empty deque changes
@@ -1465,7 +1453,7 @@ using CrtImplementationDetails;
         internal static unsafe void DequePopFront(std.fz* self) {
           uint newSize;
           uint size = (uint) *(int*) ((IntPtr) self + 16);
-          if ((byte) (size == 0U ? 1 : 0) == 0) {
+          if (size != 0U) {
             newSize = size - 1U;
             *(int*) ((IntPtr) self + 16) = (int) newSize;
             if (newSize == 0U) {
@@ -1483,7 +1471,7 @@ using CrtImplementationDetails;
         internal static unsafe void DequePopBack(std.fz* self) {
           uint newSize;
           uint size = (uint) *(int*) ((IntPtr) self + 16);
-          if ((byte) (size == 0U ? 1 : 0) == 0) {
+          if (size != 0U) {
             newSize = size - 1U;
             *(int*) ((IntPtr) self + 16) = (int) newSize;
             if (newSize == 0U) {
@@ -1569,7 +1557,7 @@ using CrtImplementationDetails;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool SegmentListConstIteratorEquals(std.az* self, std.az* _Right) => (byte) (*(int*) self == *(int*) _Right ? 1 : 0) != 0;
+        internal static unsafe bool SegmentListConstIteratorEquals(std.az* self, std.az* _Right) => *(int*) self == *(int*) _Right;
         internal static unsafe std.ba* RegionPtrIteratorAdvance(std.ba* self, int _Off) {
           *(int*) self = *(int*) self + (_Off << 2);
           return self;
@@ -1585,9 +1573,9 @@ using CrtImplementationDetails;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool RegionPtrConstIteratorEquals(std.bd* self, std.bd* _Right) => (byte) (*(int*) self == *(int*) _Right ? 1 : 0) != 0;
+        internal static unsafe bool RegionPtrConstIteratorEquals(std.bd* self, std.bd* _Right) => *(int*) self == *(int*) _Right;
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool RegionPtrConstIteratorNotEquals(std.bd* self, std.bd* _Right) => (byte) (*(int*) self == *(int*) _Right ? 1 : 0) == 0;
+        internal static unsafe bool RegionPtrConstIteratorNotEquals(std.bd* self, std.bd* _Right) => *(int*) self != *(int*) _Right;
         internal static unsafe std.hs* RegionListConstIteratorInit(std.hs* self, std.hu* _Pnode, std.hw* _Plist) {
           *(int*) self = (int) _Pnode;
           return self;
@@ -1615,7 +1603,7 @@ using CrtImplementationDetails;
 
         internal static unsafe uint CharAllocatorMaxSize(std.fa* self) => uint.MaxValue;
         internal static unsafe void SegmentAllocatorDeallocate(std.ho* self, dd.RasterSegment** _Ptr, uint __unnamed001) => delete(_Ptr);
-        internal static unsafe std.hp* SegmentListValBuyHead(std.hq* self) => SegmentListValBuyNode(self, 0U, (std.hp*) 0);
+        internal static unsafe std.hp* SegmentListValBuyHead(std.hq* self) => SegmentListValBuyNode(self, 0U, null);
         internal static unsafe std.iv* SegmentPtrAllocatorCtor(std.iv* self) => self;
         /// <summary>
         /// 1073741823 is uint.MaxValue / 4, the largest count whose byte size count &lt;&lt; 2
@@ -1649,7 +1637,7 @@ using CrtImplementationDetails;
         }
 
         internal static unsafe void RegionAllocatorDeallocate(std.ht* self, dd.RegionInfo** _Ptr, uint __unnamed001) => delete(_Ptr);
-        internal static unsafe std.hu* RegionListValBuyHead(std.hv* self) => RegionListValBuyNode(self, 0U, (std.hu*) 0);
+        internal static unsafe std.hu* RegionListValBuyHead(std.hv* self) => RegionListValBuyNode(self, 0U, null);
         internal static unsafe dd.RegionInfo** RegionPtrAllocatorAllocate(
           std.hz* self,
           uint _Count)
@@ -2928,19 +2916,9 @@ using CrtImplementationDetails;
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool IsOutsideLoaderLock() {
-          int inDllMain;
-          if (__native_dllmain_reason != uint.MaxValue)
-            inDllMain = 1;
-          else
-            inDllMain = 0;
-          if (inDllMain == 0)
+          if (__native_dllmain_reason == uint.MaxValue)
             return true;
-          int otherReason;
-          if (__native_dllmain_reason != 1U && __native_dllmain_reason != 0U)
-            otherReason = 1;
-          else
-            otherReason = 0;
-          return otherReason != 0;
+          return __native_dllmain_reason != 1U && __native_dllmain_reason != 0U;
         }
 
         internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
@@ -2989,18 +2967,12 @@ using CrtImplementationDetails;
         [SecuritySafeCritical]
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool NeedsInitialization() {
-          int needed;
-          if ((IsDefaultDomain() && !perProcessInitialized) || (CanInitializeNative() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized)) {
-            needed = 1;
-          } else {
-            needed = 0;
-          }
-          return (byte) needed != 0;
+          return (IsDefaultDomain() && !perProcessInitialized) || (CanInitializeNative() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool IsEntered() {
-          return (byte) (entered ? 1 : 0) != 0;
+          return entered;
         }
 
         internal static void ResetInitialized() {
@@ -3243,13 +3215,7 @@ using CrtImplementationDetails;
         [SecuritySafeCritical]
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool IsLockInitialized() {
-          int num;
-          if (LockTarget() == null) {
-            num = 0;
-          } else {
-            num = 1;
-          }
-          return (byte) num != 0;
+          return LockTarget() != null;
         }
 
         /// <summary>
@@ -3344,11 +3310,10 @@ using CrtImplementationDetails;
         [SecurityCritical]
         internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e, void*** __ponexitbegin_e)
         {
-          bool flag = true;
           delegate*<void> registered = null;
           if (func == null)
             return -1;
-          if (TryEnterLock() == flag)
+          if (TryEnterLock())
           {
             try
             {
@@ -3423,9 +3388,8 @@ using CrtImplementationDetails;
         [DebuggerStepThrough]
         [SecurityCritical]
         internal static unsafe int _initatexit_m() {
-          bool flag = true;
           int num = 0;
-          if (InitializeLockAndCheck() == flag) {
+          if (InitializeLockAndCheck()) {
             IntPtr local = Marshal.AllocHGlobal(128);
             __onexitbegin_m = (void**) EncodePointer(local.ToPointer());
             __onexitend_m = __onexitbegin_m;
@@ -3442,8 +3406,7 @@ using CrtImplementationDetails;
         [DebuggerStepThrough]
         [SecurityCritical]
         internal static unsafe int _initatexit_app_domain() {
-          bool flag = true;
-          if (InitializeLockAndCheck() == flag) {
+          if (InitializeLockAndCheck()) {
             IntPtr local = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (void**) EncodePointer(local.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;

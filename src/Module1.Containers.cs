@@ -7,7 +7,7 @@ using System;
         /// <summary>
         /// The string's characters: inline below capacity 16, else the buffer at +0.
         /// </summary>
-        internal static sbyte* StringData(std.cj* self) {
+        internal static sbyte* StringData(std.basic_string* self) {
           if (16U <= (uint) *(int*) ((IntPtr) self + 20)) {
             return (sbyte*) *(int*) self;
           }
@@ -19,7 +19,7 @@ using System;
         /// inline and the buffer is freed. Either way the string ends with capacity 15, size
         /// newsize and a terminator.
         /// </summary>
-        internal static void StringTidy(std.cj* self, bool built, uint newsize) {
+        internal static void StringTidy(std.basic_string* self, bool built, uint newsize) {
           if (built && 16U <= (uint) *(int*) ((IntPtr) self + 20)) {
             var buffer = (sbyte*) *(int*) self;
             CharTraitsMove((sbyte*) self, buffer, newsize);
@@ -34,7 +34,7 @@ using System;
         /// Assigns _Count characters from _Ptr. Characters inside this string itself move down in
         /// place; others go into a buffer from StringAllocatorAllocate when 16 or more are needed.
         /// </summary>
-        internal static std.cj* StringAssign(std.cj* self, sbyte* _Ptr, uint _Count) {
+        internal static std.basic_string* StringAssign(std.basic_string* self, sbyte* _Ptr, uint _Count) {
           if (!StringInside(self, _Ptr) && (uint) *(int*) ((IntPtr) self + 20) < _Count) {
             var capacity = _Count | 15U;
             var buffer = StringAllocatorAllocate((std.ey*) self, capacity + 1U);
@@ -52,7 +52,7 @@ using System;
         /// <summary>
         /// Assigns at most _Count characters of _Right from _Roff on.
         /// </summary>
-        internal static std.cj* StringAssign(std.cj* self, std.cj* _Right, uint _Roff, uint _Count) {
+        internal static std.basic_string* StringAssign(std.basic_string* self, std.basic_string* _Right, uint _Roff, uint _Count) {
           var rest = (uint) *(int*) ((IntPtr) _Right + 16) - _Roff;
           return StringAssign(self, StringData(_Right) + _Roff, rest < _Count ? rest : _Count);
         }

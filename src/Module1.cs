@@ -141,7 +141,7 @@ using CrtImplementationDetails;
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
-        internal  static  unsafe extern bool ban(std.cj* p0, cv._InputArray* p1, std.el* p2);
+        internal  static  unsafe extern bool ban(std.basic_string* p0, cv._InputArray* p1, std.el* p2);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -197,11 +197,11 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void bba(std.cj* p0);
+        internal  static  unsafe extern void bba(std.basic_string* p0);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern void bbb(std.cj* p0, cv._InputArray* p1);
+        internal  static  unsafe extern void bbb(std.basic_string* p0, cv._InputArray* p1);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -213,7 +213,7 @@ using CrtImplementationDetails;
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        internal  static  unsafe extern cv.VideoCapture* bbd(cv.VideoCapture* p0, std.cj* p1);
+        internal  static  unsafe extern cv.VideoCapture* bbd(cv.VideoCapture* p0, std.basic_string* p1);
         [DllImport("native", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -899,7 +899,7 @@ using CrtImplementationDetails;
         }
 
         [SpecialName]
-        internal static unsafe std.cj* StringCtor(std.cj* self, std.cj* _Right) {
+        internal static unsafe std.basic_string* StringCtor(std.basic_string* self, std.basic_string* _Right) {
           *(int*) ((IntPtr) self + 16) = 0;
           *(int*) ((IntPtr) self + 20) = 0;
           StringTidy(self, false, 0U);
@@ -911,7 +911,7 @@ using CrtImplementationDetails;
         /// _Ptr must be zero-terminated. Its length is counted up to the first zero and that count
         /// is passed to StringAssign, so an empty string passes 0.
         /// </summary>
-        internal static unsafe std.cj* StringCtor(std.cj* self, sbyte* _Ptr) {
+        internal static unsafe std.basic_string* StringCtor(std.basic_string* self, sbyte* _Ptr) {
           *(int*) ((IntPtr) self + 16) = 0;
           *(int*) ((IntPtr) self + 20) = 0;
           StringTidy(self, false, 0U);
@@ -931,7 +931,7 @@ using CrtImplementationDetails;
           return self;
         }
 
-        internal static unsafe void StringDtor(std.cj* self) => StringTidy(self, true, 0U);
+        internal static unsafe void StringDtor(std.basic_string* self) => StringTidy(self, true, 0U);
         internal static unsafe std.el* IntVectorCtor(std.el* self) {
           *(int*) self = 0;
           *(int*) ((IntPtr) self + 4) = 0;
@@ -990,7 +990,7 @@ using CrtImplementationDetails;
         /// Same length rule as the constructor taking a char pointer. The return value is whatever
         /// StringAssign returns.
         /// </summary>
-        internal static unsafe std.cj* StringAssign(std.cj* self, sbyte* _Ptr) {
+        internal static unsafe std.basic_string* StringAssign(std.basic_string* self, sbyte* _Ptr) {
           sbyte* end;
           uint length;
           if ((int) *_Ptr == 0) {
@@ -1006,7 +1006,7 @@ using CrtImplementationDetails;
           return StringAssign(self, _Ptr, length);
         }
 
-        internal static unsafe uint StringSize(std.cj* self) => (uint) *(int*) ((IntPtr) self + 16);
+        internal static unsafe uint StringSize(std.basic_string* self) => (uint) *(int*) ((IntPtr) self + 16);
         internal static unsafe std.ey* StringAllocatorCtor(std.ey* self) => self;
         internal static unsafe std.ez* StringValCtor(std.ez* self, std.ey* allocator) {
           *(int*) ((IntPtr) self + 16) = 0;
@@ -1370,7 +1370,7 @@ using CrtImplementationDetails;
         /// <summary>
         /// One below uint.MaxValue.
         /// </summary>
-        internal static unsafe uint StringMaxSize(std.cj* self) => uint.MaxValue - 1U;
+        internal static unsafe uint StringMaxSize(std.basic_string* self) => uint.MaxValue - 1U;
         /// <summary>
         /// Tells whether _Ptr points into this string's current characters. A capacity at +20 below
         /// 16 means the characters are stored inside the object itself. At 16 or more, the first
@@ -1378,7 +1378,7 @@ using CrtImplementationDetails;
         /// read from +16, so the terminator position lies outside it. A null _Ptr gives false.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool StringInside(std.cj* self, sbyte* _Ptr) {
+        internal static unsafe bool StringInside(std.basic_string* self, sbyte* _Ptr) {
           if (_Ptr != (sbyte*) null) {
             sbyte* data;
             var capacity = (uint) *(int*) ((IntPtr) self + 20);

@@ -87,7 +87,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct system_error { }
 
     // Strings: characters inline at 0 below capacity 16, else a buffer address at 0; size +16, capacity +20.
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct cj { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct basic_string { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ez { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct fd { }
 

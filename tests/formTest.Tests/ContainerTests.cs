@@ -15,17 +15,17 @@ namespace formTest.Tests
             return chars;
         }
 
-        private static string Text(std.cj* text) => new string(Module1.StringData(text), 0, (int) Module1.StringSize(text));
+        private static string Text(std.basic_string* text) => new string(Module1.StringData(text), 0, (int) Module1.StringSize(text));
 
-        private static int Capacity(std.cj* text) => *(int*) ((byte*) text + 20);
+        private static int Capacity(std.basic_string* text) => *(int*) ((byte*) text + 20);
 
         [Fact]
         public void StringsKeepShortTextInlineAndLongTextInABufferOfTheirOwn()
         {
             const string longText = "a string long enough for a buffer of its own";
-            var shortString = Module1.StringCtor((std.cj*) Native.New(24), Chars("short"));
-            var longString = Module1.StringCtor((std.cj*) Native.New(24), Chars(longText));
-            var copy = Module1.StringCtor((std.cj*) Native.New(24), longString);
+            var shortString = Module1.StringCtor((std.basic_string*) Native.New(24), Chars("short"));
+            var longString = Module1.StringCtor((std.basic_string*) Native.New(24), Chars(longText));
+            var copy = Module1.StringCtor((std.basic_string*) Native.New(24), longString);
             Assert.Equal("short", Text(shortString));
             Assert.Equal(15, Capacity(shortString));
             Assert.True(Module1.StringData(shortString) == (sbyte*) shortString);

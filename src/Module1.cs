@@ -988,7 +988,7 @@ using CrtImplementationDetails;
 
         /// <summary>
         /// Same length rule as the constructor taking a char pointer. The return value is whatever
-        /// StringAssign returns.
+        /// the StringAssign overload that takes a count returns.
         /// </summary>
         internal static unsafe std.basic_string* StringAssign(std.basic_string* self, sbyte* _Ptr) {
           sbyte* end;

@@ -2916,9 +2916,9 @@ using CrtImplementationDetails;
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool IsOutsideLoaderLock() {
-          if (__native_dllmain_reason == uint.MaxValue)
+          if (!IsInDllMain())
             return true;
-          return __native_dllmain_reason != 1U && __native_dllmain_reason != 0U;
+          return !IsProcessAttach() && !IsProcessDetach();
         }
 
         internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
